@@ -338,9 +338,6 @@ public class Drag : MonoBehaviour {
 						        Destroy (gameObject.GetComponent<Drag> ());
 								iTween.ScaleTo (gameObject, iTween.Hash ("scale", new Vector3 (0.5f, 0.5f, 1f), "time", 1f,
 									"easetype", iTween.EaseType.linear));
-								// This branch tweens in world space, while the other three prem
-								// branches pass islocal true. is_old_position is stored from
-								// transform.position.
 								iTween.MoveTo (gameObject, iTween.Hash ("position", GameManager.Instance.is_old_position, "time", 1f,
 									"Easetype", iTween.EaseType.easeInOutBack));
 								iTween.ScaleTo (GameObject.Find ("edRem"), iTween.Hash ("scale", new Vector3 (0.9f, 0.9f, 1f), "time", 1f,
@@ -371,7 +368,7 @@ public class Drag : MonoBehaviour {
 						Destroy (gameObject.GetComponent<Drag> ());
 						iTween.ScaleTo (gameObject, iTween.Hash ("scale", new Vector3 (0.5f, 0.5f, 1f), "time", 1f,
 							"easetype", iTween.EaseType.linear));
-						iTween.MoveTo (gameObject, iTween.Hash ("position", GameManager.Instance.is_old_position,"islocal",true, "time", 1f,
+						iTween.MoveTo (gameObject, iTween.Hash ("position", GameManager.Instance.is_old_position, "time", 1f,
 							"Easetype", iTween.EaseType.easeInOutBack));
 						iTween.ScaleTo (GameObject.Find ("edRem"), iTween.Hash ("scale", new Vector3 (0.9f, 0.9f, 1f), "time", 1f,
 							"easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
@@ -399,7 +396,7 @@ public class Drag : MonoBehaviour {
 						Destroy (gameObject.GetComponent<Drag> ());
 						iTween.ScaleTo (gameObject, iTween.Hash ("scale", new Vector3 (0.5f, 0.5f, 1f), "time", 1f,
 							"easetype", iTween.EaseType.linear));
-						iTween.MoveTo (gameObject, iTween.Hash ("position", GameManager.Instance.is_old_position,"islocal",true, "time", 1f,
+						iTween.MoveTo (gameObject, iTween.Hash ("position", GameManager.Instance.is_old_position, "time", 1f,
 							"Easetype", iTween.EaseType.easeInOutBack));
 						iTween.ScaleTo (GameObject.Find ("edRem"), iTween.Hash ("scale", new Vector3 (0.9f, 0.9f, 1f), "time", 1f,
 							"easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
@@ -428,7 +425,7 @@ public class Drag : MonoBehaviour {
 						Debug.Log ("done");
 						iTween.ScaleTo (gameObject, iTween.Hash ("scale", new Vector3 (0.5f, 0.5f, 1f), "time", 1f,
 							"easetype", iTween.EaseType.linear));
-						iTween.MoveTo (gameObject, iTween.Hash ("position", GameManager.Instance.is_old_position,"islocal",true, "time", 1f,
+						iTween.MoveTo (gameObject, iTween.Hash ("position", GameManager.Instance.is_old_position, "time", 1f,
 							"Easetype", iTween.EaseType.easeInOutBack));
 						iTween.ScaleTo (GameObject.Find ("edRem"), iTween.Hash ("scale", new Vector3 (0.9f, 0.9f, 1f), "time", 1f,
 							"easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));

@@ -14,6 +14,7 @@ public class mainpage : MonoBehaviour {
 		// Toggles the light every second, forever; each pass starts a fresh coroutine instead of
 		// looping.
 		StartCoroutine (CloseEyesWorking ());
+		StartCoroutine (changeDress ());
 		// Cleared on entry so a leftover flag from a previous visit does not make Update load the
 		// next scene at once.
 		PlayerPrefs.SetInt ("load", 0);
