@@ -72,3 +72,19 @@ public class MenuTests
 		Game.NoExceptions();
 	}
 }
+
+public class CommandTests
+{
+	[Fact]
+	public void UnknownNamesAndLinesAreSaidAndTheGameGoesOn()
+	{
+		Game.Open(0);
+		Game.Do("press nobody", "dance", "wait soon", "send mainpage", "send mainpage gonext x 1");
+		Assert.Equal(1, Game.Count("Not found: nobody"));
+		Assert.Equal(1, Game.Count("Not a command: dance"));
+		Assert.Equal(1, Game.Count("Not a command: wait soon"));
+		Assert.Equal(1, Game.Count("Not found: mainpage gonext"));
+		Game.Do("send mainpage gonext 3");
+		Assert.Equal(1, Game.Count("OpenURL https://play.google.com/store/apps/details?id=com.example.dressupgame"));
+	}
+}

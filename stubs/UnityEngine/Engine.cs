@@ -313,17 +313,17 @@ namespace UnityEngine
 			}
 			if (m == null)
 				return null;
-			var parameters = m.GetParameters();
-			object[] args = null;
-			if (parameters.Length == 1) {
-				Type type = parameters[0].ParameterType;
-				args = new[] { arg == null || type.IsInstanceOfType(arg) ? arg : Convert.ChangeType(arg, type, CultureInfo.InvariantCulture) };
-			}
 			object result;
 			try {
+				var parameters = m.GetParameters();
+				object[] args = null;
+				if (parameters.Length == 1) {
+					Type type = parameters[0].ParameterType;
+					args = new[] { arg == null || type.IsInstanceOfType(arg) ? arg : Convert.ChangeType(arg, type, CultureInfo.InvariantCulture) };
+				}
 				result = m.Invoke(target, args);
-			} catch (TargetInvocationException e) {
-				Report(target, method, e.InnerException);
+			} catch (Exception e) {
+				Report(target, method, e is TargetInvocationException ? e.InnerException : e);
 				return null;
 			}
 			if (result is IEnumerator routine)
@@ -356,7 +356,7 @@ namespace UnityEngine
 		static void Report(Component target, string method, Exception e)
 		{
 			Exceptions++;
-			Console.WriteLine("Exception in " + target.GetType().Name + "." + method + ": " + e);
+			Console.WriteLine("Exception in " + target.GetType().Name + "." + method + ": " + e.GetType().Name + ": " + e.Message);
 		}
 
 		/// <summary>Rigidbodies move; trigger overlaps that begin send OnTriggerEnter to both objects;
