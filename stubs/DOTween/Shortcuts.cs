@@ -113,13 +113,7 @@ namespace DG.Tweening
 
 		public override void Reset(TweenerCore<T, T, NoOptions> t) { }
 
-		public override void SetFrom(TweenerCore<T, T, NoOptions> t, bool isRelative)
-		{
-			T from = t.endValue;
-			t.endValue = t.getter();
-			t.startValue = isRelative ? add(t.endValue, from) : from;
-			t.setter(t.startValue);
-		}
+		public override void SetFrom(TweenerCore<T, T, NoOptions> t, bool isRelative) { }
 
 		public override T ConvertToStartValue(TweenerCore<T, T, NoOptions> t, T value) { return value; }
 		public override void SetRelativeEndValue(TweenerCore<T, T, NoOptions> t) { t.endValue = add(t.startValue, t.endValue); }

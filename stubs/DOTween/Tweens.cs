@@ -66,11 +66,6 @@ namespace DG.Tweening
 	{
 		readonly List<KeyValuePair<float, Tween>> items = new List<KeyValuePair<float, Tween>>();
 
-		internal Sequence()
-		{
-			ease = Ease.Linear;
-		}
-
 		public Sequence Append(Tween t)
 		{
 			return Insert(duration, t);
