@@ -61,10 +61,15 @@ public static class Levels
 		return g;
 	}
 
-	static GameObject Button(string name, float x, float y)
+	/// <summary>A button: a press on its collider sends the message, with its number, to the level's script.</summary>
+	static GameObject Button(string name, float x, float y, Component to, string message, int number = 0, GameObject parent = null)
 	{
-		var g = Picture(name, x, y);
-		g.AddComponent<tk2dButton>();
+		var g = Picture(name, x, y, parent);
+		g.AddComponent<BoxCollider>();
+		var button = g.AddComponent<tk2dButton>();
+		button.target = to.gameObject;
+		button.message = message;
+		button.number = number;
 		return g;
 	}
 
@@ -114,8 +119,9 @@ public static class Levels
 		return Enumerable.Range(1, 5).Select(i => Picture("Panel" + i, 10, 0, parent)).ToArray();
 	}
 
-	/// <summary>The makeup layers on the face and the sprites they take (slot 0 unused).</summary>
-	static void Face(float alpha)
+	/// <summary>The makeup layers on the face and the sprites they take (slot 0 unused); the sticker
+	/// is hidden in makeup until one is chosen, and shown in dress-up.</summary>
+	static void Face(float alpha, bool stickerShown)
 	{
 		var s = With<spritescript>("spriteObj");
 		s.cheeks = Blanks("cheeks", 6);
@@ -132,27 +138,30 @@ public static class Levels
 			Picture(name, -1.02f, 0.07f, null, alpha);
 		foreach (var name in new[] { "eyeBrow (1)", "eyeBrow (3)", "eyeLashes (1)", "eyeLashes (3)" })
 			Picture(name, 0.62f, 0.07f, null, alpha);
-		Picture("stiker", 0.9f, -0.6f, null, 1, false);
+		Picture("stiker", 0.9f, -0.6f, null, 1, stickerShown);
 	}
 
 	static void Menu()
 	{
 		var m = Root<mainpage>("mainpage");
-		m.playbg = Button("playbg", -1.98f, -9f);
+		m.playbg = Button("playbg", -1.98f, -9f, m, "gonext", 1);
 		m.playbg.GetComponent<tk2dButton>().enabled = false;
 		for (int i = 0; i < 8; i++)
 			With<ParticleSystem>("sparkle" + i, 0, 0, m.playbg);
-		m.play = Button("play", -1.9f, -9f);
+		m.play = Picture("play", -1.9f, -9f);
 		m.textbg = Picture("textbg", -1.42f, 9f);
 		m.text1 = Picture("text1", -9f, 3.73f);
 		m.text2 = Picture("text2", -9f, 3.234f);
 		m.text3 = Picture("text3", -9f, 2.643f);
 		m.exitp = Picture("exitp");
 		m.exitp.SetActive(false);
+		string[] answers = { "rate", "quit", "cancel", "more" };
+		for (int i = 0; i < 4; i++)
+			Button(answers[i], -1.5f + i, -1f, m, "exit_btns", i + 1, m.exitp);
 		m.bgitm = Picture("bgitm", 0, -3f);
-		m.morebtn = Button("morebtn", 2.41f, -9f);
-		m.ratebtn = Button("ratebtn", -2.62f, -9f);
-		m.exitbtn = Button("exitbtn", -2.66f, -9f);
+		m.morebtn = Button("morebtn", 2.41f, -9f, m, "gonext", 2);
+		m.ratebtn = Button("ratebtn", -2.62f, -9f, m, "gonext", 3);
+		m.exitbtn = Button("exitbtn", -2.66f, -9f, m, "exitgame");
 		var dresses = With<spritescript>("obj");
 		dresses.dressp1 = Blanks("dress top ", 11);
 		dresses.dressp2 = Blanks("dress skirt ", 11);
@@ -231,7 +240,8 @@ public static class Levels
 		for (int i = 1; i <= 6; i++)
 			Picture("hd" + i, i <= 3 ? 1.3f : -1.3f, 1.8f, null, 1, false);
 		Picture("cl", 0, 3.5f);
-		Picture("next", 2.74f, 8f);
+		Button("next", 2.74f, 8f, spa, "gotonext");
+		Button("back", -2.4f, 4.5f, spa, "goback");
 		Particles("GdP", "p");
 		// Bubbles over the hair where the sponge sweeps; water drops across it where the towel does.
 		for (int i = 0; i < 200; i++) {
@@ -259,17 +269,21 @@ public static class Levels
 	{
 		var m = Root<makeupscript>("Makeup");
 		m.scrolBtn = new GameObject[6];
-		for (int i = 0; i < 6; i++) {
-			m.scrolBtn[i] = Picture("tab" + i, -2.5f + i, 4.3f);
-			m.scrolBtn[i].AddComponent<BoxCollider>();
-		}
+		for (int i = 0; i < 6; i++)
+			m.scrolBtn[i] = Button("tab" + i, -2.5f + i, 4.3f, m, i == 0 ? "goback" : "selectItem", i);
 		m.closeEys = Picture("closeEys", -0.2f, 0.07f);
 		m.scrl = With<Text>("scrl");
 		Picture("111", -2f, 4f);
 		Picture("222", 2f, 4f);
 		Picture("cl", 0, 3.5f);
-		Panels();
-		Face(0);
+		// The choices in each panel, in makeupscript's panel order.
+		var panels = Panels();
+		string[] choices = { "cheeks", "lipstick", "eyeshade", "eyebrow", "sticker" };
+		string[] messages = { "changecheeks", "changelipstick", "changeeyeshades", "changeeyebrowk", "changesticker" };
+		for (int i = 0; i < 5; i++)
+			for (int n = 1; n <= 5; n++)
+				Button(choices[i] + n, 0, 3 - n, m, messages[i], n, panels[i]);
+		Face(0, false);
 		string[] tools = { "cheksTool", "lipsTool", "eyebrowTool", "eyeshadeTool" };
 		for (int i = 0; i < 4; i++) {
 			var tool = Picture(tools[i], -1.8f + i * 1.2f, -3.8f);
@@ -278,7 +292,7 @@ public static class Levels
 		}
 		With<ScrollRect>("srcc", 0, -3.8f);
 		Particles("p", "GdP");
-		Picture("next", 2.48f, 8f);
+		Button("next", 2.48f, 8f, m, "gotonext");
 		Sounds("itm", "spnch", "gudPart", "drpSnd", "mup", "gd", "GD");
 		Voices(16);
 	}
@@ -289,12 +303,14 @@ public static class Levels
 		var d = Root<DressUp>("DressUp");
 		d.poss = Enumerable.Range(0, 6).Select(i => new Vector3(1.55f, 1.6f, 0)).ToArray();
 		d.bgitm = Picture("bgitm", 0, -3f);
-		Face(1);
+		Face(1, true);
 		Picture("111", -2f, 4f);
 		Picture("222", 2f, 4f);
 		Picture("hand", 10f, 1f);
 		var panels = Panels();
-		Picture("next", 2.48f, 8f);
+		for (int i = 1; i <= 5; i++)
+			Button("tab" + i, -2.5f + i, 4.3f, d, "selectItem", i);
+		Button("next", 2.48f, 8f, d, "gotonext");
 		Particles("GdP");
 		Sounds("itm", "gudPart", "mup", "gd", "GD");
 		Voices(16);
@@ -323,7 +339,8 @@ public static class Levels
 	{
 		var f = Root<finalScript>("final");
 		f.bgSprite = Blanks("background ", 5);
-		Picture("bt", 0, -3.5f);
+		Button("bt", 0, -3.5f, f, "gotonext");
+		Button("bgbtn", 2.2f, -3.5f, f, "changeBg");
 		for (int i = 1; i < 10; i++)
 			With<ParticleSystem>("a" + i, -2f + i * 0.4f, 3f);
 		Picture("fbg");

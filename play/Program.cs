@@ -42,9 +42,10 @@ public static class Commands
 		bool allNumbers = !numbers.Any(float.IsNaN);
 		switch (words[0]) {
 		case "press":
-			var pressed = Named(rest);
+			bool at = words.Length >= 4 && !float.IsNaN(numbers[numbers.Length - 1]) && !float.IsNaN(numbers[numbers.Length - 2]);
+			var pressed = Named(at ? string.Join(" ", words.Skip(1).Take(words.Length - 3)) : rest);
 			if (pressed != null)
-				Engine.Press(pressed);
+				Engine.Press(pressed, at ? new Vector3(numbers[numbers.Length - 2], numbers[numbers.Length - 1], 0) : pressed.transform.position);
 			return;
 		case "release":
 			Engine.Release();
@@ -112,18 +113,20 @@ public static class Commands
 		}
 	}
 
-	/// <summary>One line: active, position, scale, z rotation and the state of its components.</summary>
+	/// <summary>One line: active, position, scale, rotation and the state of its components.</summary>
 	public static string Show(GameObject g)
 	{
 		var t = g.transform;
 		var s = new StringBuilder(g.name + ": " + (g.activeInHierarchy ? "active" : "inactive"));
-		s.Append(" position " + t.position + " scale " + t.localScale + " rotation " + t.eulerAngles.z.ToString("F1", Invariant));
+		s.Append(" position " + t.position + " scale " + t.localScale + " rotation " + t.eulerAngles);
 		var sprite = g.GetComponent<SpriteRenderer>();
 		if (sprite != null)
 			s.Append(" sprite " + (sprite.sprite == null ? "none" : sprite.sprite.name) + " alpha " + sprite.color.a.ToString("F2", Invariant));
 		var renderer = g.GetComponent<Renderer>();
-		if (renderer != null)
-			s.Append(" renderer " + OnOff(renderer.enabled));
+		if (renderer != null) {
+			Color c = renderer.material.color;
+			s.Append(" renderer " + OnOff(renderer.enabled) + string.Format(Invariant, " colour ({0:F3}, {1:F3}, {2:F3})", c.r, c.g, c.b));
+		}
 		var collider = g.GetComponent<Collider>();
 		if (collider != null)
 			s.Append(" collider " + OnOff(collider.enabled));

@@ -8,7 +8,8 @@ public class DressUpTests
 	/// <summary>Opens the item's panel, swipes the item down out of it and drops it at a point.</summary>
 	static void Place(int item, string at)
 	{
-		Game.Do("send DressUp selectItem " + item, "wait 0.6", "press choice" + item, "move 1.55 -1 0.3", "move " + at + " 0.3", "release");
+		Game.Tap("tab" + item);
+		Game.Do("wait 0.6", "press choice" + item, "move 1.55 -1 0.3", "move " + at + " 0.3", "release");
 	}
 
 	[Fact]
@@ -23,6 +24,7 @@ public class DressUpTests
 		Assert.Equal("eyebrow4", Game.Sprite("eyeBrow (4)"));
 		Assert.Equal("eyelashes5", Game.Sprite("eyeLashes (2)"));
 		Assert.Equal("sticker4", Game.Sprite("stiker"));
+		Assert.True(Game.Get<SpriteRenderer>("stiker").enabled);
 		for (int i = 1; i <= 5; i++) {
 			Place(i, "-0.8 " + SlotY[i - 1]);
 			Transform slot = Game.Get(i == 5 ? "bdr" : "slot" + i).transform;
@@ -34,7 +36,8 @@ public class DressUpTests
 		Game.Do("wait 2.1");
 		Game.Near(2.48f, 2.84f, "next");
 		Assert.True(Game.Get<AudioSource>("gd").isPlaying);
-		Game.Do("send DressUp gotonext", "wait 4.5");
+		Game.Tap("next");
+		Game.Do("wait 4.5");
 		Assert.Equal(4, Engine.Level);
 		Game.NoExceptions();
 	}

@@ -25,7 +25,7 @@ public class ExampleTests
 		Assert.True(Game.Get("follower").transform.position.x > -2f && Game.Get("follower").transform.position.x < 2f);
 		Game.Do("wait 1.1");
 		Game.Near(2f, 2f, "follower");
-		Game.Do("press followTarget", "move 0 3 0.5", "release");
+		Game.Do("press followTarget 2.3 2.2", "move 0.3 3.2 0.5", "release");
 		Game.Near(0f, 3f, "followTarget");
 		Game.Do("wait 2.1");
 		Game.Near(0f, 3f, "follower");

@@ -10,10 +10,11 @@ public class FinalTests
 		Game.Open(4);
 		Game.Do("wait 2");
 		Assert.True(Game.Get<ParticleSystem>("a9").isPlaying);
-		Game.Do("send final changeBg");
+		Game.Tap("bgbtn");
 		Assert.Contains(Game.Sprite("fbg"), Enumerable.Range(0, 5).Select(i => "background " + i));
 		Assert.True(Game.Get<AudioSource>("gudPart").isPlaying);
-		Game.Do("send final gotonext", "wait 0.6");
+		Game.Tap("bt");
+		Game.Do("wait 0.6");
 		Assert.Contains("Ad: banner hidden", Game.Output);
 		Assert.Contains("Ad: video ad shown", Game.Output);
 		Assert.Null(Game.Get("bgs"));

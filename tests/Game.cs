@@ -28,6 +28,13 @@ static class Game
 			Commands.Run(command);
 	}
 
+	/// <summary>Each button is pressed where it stands and let go.</summary>
+	public static void Tap(params string[] buttons)
+	{
+		foreach (var button in buttons)
+			Do("press " + button, "release");
+	}
+
 	public static string Output { get { return output.ToString(); } }
 
 	public static int Count(string line)

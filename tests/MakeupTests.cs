@@ -13,16 +13,25 @@ public class MakeupTests
 		Game.Do("release", "wait 1.2");
 	}
 
-	static void Cheeks(string hold = "3.5") { Apply(hold, "cheksTool", "-1.03 0", "0.62 0"); }
+	internal static void Cheeks(string hold = "3.5") { Apply(hold, "cheksTool", "-1.03 0", "0.62 0"); }
 	static void Lips(string hold = "3.5") { Apply(hold, "lipsTool", "0.02 -1.23"); }
 	static void Eyebrows(string hold = "3.5") { Apply(hold, "eyebrowTool", "-1.02 0.07", "0.62 0.07"); }
 	static void Eyelashes(string hold = "3.5") { Apply(hold, "eyeshadeTool", "0.62 0.07", "-1.02 0.07"); }
+
+	/// <summary>Opens the tab's panel and presses a choice in it.</summary>
+	internal static void Choose(string tab, string choice)
+	{
+		Game.Tap(tab);
+		Game.Do("wait 0.6");
+		Game.Tap(choice);
+	}
 
 	[Fact]
 	public void EachChoiceArmsItsToolAndAllFourBringNext()
 	{
 		Game.Open(2);
-		Game.Do("wait 1", "send Makeup selectItem 1", "send Makeup changecheeks 2");
+		Game.Do("wait 1");
+		Choose("tab1", "cheeks2");
 		Assert.Equal("cheeks2", Game.Sprite("cheek1_1"));
 		Assert.True(Game.Get<BoxCollider>("cheksTool").enabled);
 		Assert.NotNull(Game.Get<Drag>("cheksTool"));
@@ -30,22 +39,23 @@ public class MakeupTests
 		Assert.True(Game.Alpha("cheek1_1") > 1 && Game.Alpha("cheek1_2") > 1);
 		Assert.Null(Game.Get<Drag>("cheksTool"));
 		Game.Near(-1.8f, -3.8f, "cheksTool");
-		Game.Do("send Makeup changelipstick 3");
+		Choose("tab2", "lipstick3");
 		Assert.Equal("lips3", Game.Sprite("lips (1)"));
 		Lips();
-		Game.Do("send Makeup changeeyebrowk 4");
+		Choose("tab4", "eyebrow4");
 		Assert.Equal("eyebrow4", Game.Sprite("eyeBrow"));
 		Eyebrows();
-		Game.Do("send Makeup changeeyeshades 5");
+		Choose("tab3", "eyeshade5");
 		Assert.Equal("eyelashes5", Game.Sprite("eyeLashes (1)"));
 		Eyelashes();
-		Game.Do("send Makeup changesticker 4");
+		Choose("tab5", "sticker4");
 		Assert.Equal("sticker4", Game.Sprite("stiker"));
 		Assert.True(Game.Get<SpriteRenderer>("stiker").enabled);
 		Game.Do("wait 1");
 		Game.Near(2.48f, 2.84f, "next");
 		Assert.True(Game.Get<ParticleSystem>("GdP").isPlaying);
-		Game.Do("send Makeup gotonext", "wait 4.5");
+		Game.Tap("next");
+		Game.Do("wait 4.5");
 		Assert.Equal(3, Engine.Level);
 		Game.NoExceptions();
 	}

@@ -28,7 +28,9 @@ public class MenuTests
 	public void PlayShowsTheLoadingBarWhichLoadsTheSpaOnce()
 	{
 		Game.Open(0);
-		Game.Do("send mainpage gonext 1", "wait 0.6");
+		Game.Do("wait 5.2");
+		Game.Tap("playbg");
+		Game.Do("wait 0.6");
 		Assert.Contains("Ad: interstitial shown", Game.Output);
 		Assert.True(Game.Get("loading panel").activeInHierarchy);
 		Game.Do("wait 1");
@@ -46,10 +48,11 @@ public class MenuTests
 	public void MoreAndRateOpenTheirAddresses()
 	{
 		Game.Open(0);
-		Game.Do("send mainpage gonext 2", "send mainpage gonext 3");
+		Game.Do("wait 5.2");
+		Game.Tap("morebtn", "ratebtn");
 		Assert.Equal(1, Game.Count("OpenURL https://play.google.com/store/apps/developer?id=Sample+Studio"));
 		Assert.Equal(1, Game.Count("OpenURL https://play.google.com/store/apps/details?id=com.example.dressupgame"));
-		Game.Do("send mainpage exitgame", "send mainpage exit_btns 1", "send mainpage exit_btns 4");
+		Game.Tap("exitbtn", "rate", "more");
 		Assert.Equal(2, Game.Count("OpenURL https://play.google.com/store/apps/developer?id=Sample+Studio"));
 		Assert.Equal(2, Game.Count("OpenURL https://play.google.com/store/apps/details?id=com.example.dressupgame"));
 	}
@@ -58,15 +61,16 @@ public class MenuTests
 	public void ExitDialogTurnsTheButtonsOffAndCancelOrQuitEndsIt()
 	{
 		Game.Open(0);
-		Game.Do("wait 6", "send mainpage exitgame");
+		Game.Do("wait 6");
+		Game.Tap("exitbtn");
 		Assert.True(Game.Get("exitp").activeInHierarchy);
 		foreach (var button in new[] { "playbg", "ratebtn", "morebtn" })
 			Assert.False(Game.Get<tk2dButton>(button).enabled, button);
-		Game.Do("send mainpage exit_btns 3");
+		Game.Tap("cancel");
 		Assert.False(Game.Get("exitp").activeInHierarchy);
 		foreach (var button in new[] { "playbg", "ratebtn", "morebtn" })
 			Assert.True(Game.Get<tk2dButton>(button).enabled, button);
-		Game.Do("send mainpage exit_btns 2");
+		Game.Tap("exitbtn", "quit");
 		Assert.True(Engine.HasQuit);
 		Assert.Equal(1, Game.Count("Quit"));
 		Game.NoExceptions();

@@ -99,7 +99,8 @@ public class SpaTests
 		Assert.False(Game.Get("eye darkk (2)").activeSelf);
 		Game.Near(2.74f, 3.03f, "next");
 		Assert.True(Game.Get<ParticleSystem>("GdP").isPlaying);
-		Game.Do("send SpaScene gotonext", "wait 4");
+		Game.Tap("next");
+		Game.Do("wait 4");
 		Assert.Equal(2, Engine.Level);
 		Game.NoExceptions();
 	}

@@ -108,17 +108,19 @@ namespace UnityEngine
 				Load(pendingLevel);
 		}
 
-		/// <summary>The pointer goes onto the object and presses there.</summary>
-		public static void Press(GameObject g)
+		/// <summary>The pointer goes onto a world point and presses the object there: OnMouseDown comes only
+		/// where the point lies in its collider's box, and off the screen the press hits nothing.</summary>
+		public static void Press(GameObject g, Vector3 at)
 		{
-			Point(g.transform.position);
+			Point(at);
 			held = true;
 			pressed = g;
 			mouseTarget = false;
-			if (!g.activeInHierarchy)
+			if (!g.activeInHierarchy || mouse.x < 0 || mouse.x > Screen.width || mouse.y < 0 || mouse.y > Screen.height)
 				return;
-			var collider = g.GetComponent<Collider>();
-			if (collider != null && collider.enabled) {
+			var box = g.GetComponent<BoxCollider>();
+			Vector3 centre = g.transform.position;
+			if (box != null && box.enabled && Math.Abs(at.x - centre.x) <= box.size.x / 2 && Math.Abs(at.y - centre.y) <= box.size.y / 2) {
 				mouseTarget = true;
 				Send(g, "OnMouseDown", null);
 			}
