@@ -29,6 +29,10 @@ public class ExampleTests
 		Game.Near(0f, 3f, "followTarget");
 		Game.Do("wait 2.1");
 		Game.Near(0f, 3f, "follower");
+		Game.Open(5);
+		Game.Do("press followTarget 2.3 2.2", "move 0 0 0.5", "release");
+		Game.Near(-0.3f, -0.2f, "followTarget");
+		Game.NoExceptions();
 	}
 
 	[Fact]

@@ -79,11 +79,7 @@ namespace UnityEngine
 				return;
 			frame++;
 			now = frame / 60.0;
-			foreach (var b in Behaviours())
-				if (!b.started && b.awoken && Live(b)) {
-					b.started = true;
-					Call(b, "Start", null);
-				}
+			StartAwake();
 			Physics();
 			foreach (var b in Behaviours())
 				if (b.started && Live(b))
@@ -108,10 +104,22 @@ namespace UnityEngine
 				Load(pendingLevel);
 		}
 
-		/// <summary>The pointer goes onto a world point and presses the object there: OnMouseDown comes only
+		/// <summary>Start for each behaviour that is awake and not yet started, as a frame begins.</summary>
+		static void StartAwake()
+		{
+			foreach (var b in Behaviours())
+				if (!b.started && b.awoken && Live(b)) {
+					b.started = true;
+					Call(b, "Start", null);
+				}
+		}
+
+		/// <summary>The pointer goes onto a world point and presses the object there, after the behaviours
+		/// not yet started have had Start, as input comes after a frame's Start: OnMouseDown comes only
 		/// where the point lies in its collider's box, and off the screen the press hits nothing.</summary>
 		public static void Press(GameObject g, Vector3 at)
 		{
+			StartAwake();
 			Point(at);
 			held = true;
 			pressed = g;
