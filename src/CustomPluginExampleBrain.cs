@@ -108,7 +108,7 @@ public class CustomRangePlugin : ABSTweenPlugin<CustomRange, CustomRange, NoOpti
     /// </summary>
     public override void SetRelativeEndValue(TweenerCore<CustomRange, CustomRange, NoOptions> t)
     {
-        t.endValue = t.startValue + t.changeValue;
+        t.endValue = t.startValue + t.endValue;
     }
 
     /// <summary>
@@ -126,7 +126,7 @@ public class CustomRangePlugin : ABSTweenPlugin<CustomRange, CustomRange, NoOpti
     /// </summary>
     public override float GetSpeedBasedDuration(NoOptions options, float unitsXSecond, CustomRange changeValue)
     {
-        return unitsXSecond;
+        return (float)System.Math.Sqrt(changeValue.min * changeValue.min + changeValue.max * changeValue.max) / unitsXSecond;
     }
 
     /// <summary>

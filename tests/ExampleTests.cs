@@ -1,3 +1,5 @@
+using DG.Tweening;
+using DG.Tweening.Plugins.Options;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -14,6 +16,13 @@ public class ExampleTests
 		Assert.InRange(float.Parse(lines[1], System.Globalization.CultureInfo.InvariantCulture), 11f, 99f);
 		Game.Do("wait 2.1");
 		Assert.Equal("20\n100", Game.Get<Text>("txtCustomRange").text);
+		// A relative end value is an offset from the start; speed-based timing is the change's length over the speed.
+		var range = new CustomRange(1, 2);
+		DOTween.To(new CustomRangePlugin(), () => range, x => range = x, new CustomRange(20, 100), 1).SetRelative();
+		Game.Do("wait 1.1");
+		Assert.Equal(21f, range.min);
+		Assert.Equal(102f, range.max);
+		Assert.Equal(2f, new CustomRangePlugin().GetSpeedBasedDuration(new NoOptions(), 5, new CustomRange(6, 8)));
 		Game.NoExceptions();
 	}
 
