@@ -106,7 +106,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
                     }
                     else if (up)
                     {
-                        if (currentSwip.y < (Screen.height / 4) * 1)
+                        if (currentSwip.y > (Screen.height / 4) * 1)
                         {
                             currentSwip.Normalize();
                             if (currentSwip.y > 0 && currentSwip.x > -0.5f && currentSwip.x < 0.5f)
@@ -125,7 +125,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
                     }
                     else if (left)
                     {
-                        if (currentSwip.y < (Screen.width / 4) * 1)
+                        if (currentSwip.x < (Screen.width / 4) * -1)
                         {
                             currentSwip.Normalize();
                             if (currentSwip.x < 0 && currentSwip.y > -0.5f && currentSwip.y < 0.5f)
@@ -146,12 +146,12 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
                     else if (right)
                     {
                         Debug.Log("1");
-                        if (currentSwip.y > (Screen.width / 4) * -1)
+                        if (currentSwip.x > (Screen.width / 4) * 1)
                         {
                             Debug.Log("2");
                             currentSwip.Normalize();
 
-                            if (currentSwip.x > 0 && currentSwip.y > -1f && currentSwip.y < 1f)
+                            if (currentSwip.x > 0 && currentSwip.y > -0.5f && currentSwip.y < 0.5f)
                             {
                                 Debug.Log("right swipe");
                                 if (!inst)

@@ -42,6 +42,37 @@ public class DressUpTests
 		Game.NoExceptions();
 	}
 
+	/// <summary>Presses choice1 at a point, swipes to another and lets go; counts the swipes in that direction so far.</summary>
+	static int Swipe(string direction, string from, string to)
+	{
+		Game.Do("press choice1 " + from, "move " + to + " 0.3", "release", "wait 1.1");
+		return Game.Count(direction + " swipe");
+	}
+
+	[Fact]
+	public void SwipeUpLeftOrRightMustBeLongEnoughAndAlongItsDirection()
+	{
+		Game.Open(3);
+		Game.Do("wait 0.1");
+		Game.Tap("tab1");
+		Game.Do("wait 0.6");
+		var item = Game.Get<Drag_Item>("choice1");
+		item.down = false;
+		item.up = true;
+		Assert.Equal(0, Swipe("up", "1.55 2", "1.55 3"));
+		Assert.Equal(1, Swipe("up", "1.55 2", "1.55 4.8"));
+		item.up = false;
+		item.left = true;
+		Assert.Equal(0, Swipe("left", "1.55 2", "1 2"));
+		Assert.Equal(1, Swipe("left", "1.55 2", "-0.5 2"));
+		item.left = false;
+		item.right = true;
+		Assert.Equal(0, Swipe("right", "0.5 2", "1 2"));
+		Assert.Equal(0, Swipe("right", "0.5 2", "2 4"));
+		Assert.Equal(1, Swipe("right", "0.5 2", "2.7 2"));
+		Game.NoExceptions();
+	}
+
 	[Fact]
 	public void ItemOutsideItsSlotFallsAndASecondReplacesTheFirst()
 	{
