@@ -1059,7 +1059,7 @@ public class Drag : MonoBehaviour {
 			GameObject.Find ("spnch").GetComponent<AudioSource> ().Stop ();
 		}
 		if (gameObject.transform.name == "hairsho") {
-			GameObject.Find ("spnch").GetComponent<AudioSource> ().Stop ();
+			GameObject.Find ("show").GetComponent<AudioSource> ().Stop ();
 			gameObject.transform.GetChild (0).gameObject.GetComponent<ParticleSystem> ().Stop ();
 		}
 		// Snaps straight back with no tween, overriding any position the drag left.

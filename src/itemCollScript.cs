@@ -35,8 +35,10 @@ public class itemCollScript : MonoBehaviour
                 {
                     GameObject.Find("SpaScene").GetComponent<SpaScene>().app_Snd_play();
                     // Removing Drag stops the player moving the sponge while it tweens back to its
-                    // stored position.
+                    // stored position; turning its collider off keeps it from touching the bubbles
+                    // again on the way.
                     Destroy(gameObject.GetComponent<Drag>());
+                    gameObject.GetComponent<BoxCollider>().enabled = false;
                    
                     iTween.ScaleTo(gameObject, iTween.Hash("Scale", new Vector3(1, 1, 1), "time", 1f, "easetype", iTween.EaseType.linear));
                     iTween.ScaleTo(GameObject.Find("hairsho"), iTween.Hash("Scale", new Vector3(0.9f, 0.9f, 1f), "time", 1f, "easetype", iTween.EaseType.linear,"looptype",iTween.LoopType.pingPong));

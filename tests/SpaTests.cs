@@ -126,6 +126,8 @@ public class SpaTests
 	public void BubbleNeedsTwoSpongeTouches()
 	{
 		Game.Open(1);
+		// With a trigger collider the sponge would touch the bubbles again on its way back.
+		Game.Get<BoxCollider>("Ssponge").isTrigger = true;
 		Game.Do(Shampoo);
 		Game.Do(SpongeOnce);
 		Assert.Equal(0.5f, Game.Alpha("bubl (110)"));
@@ -134,5 +136,6 @@ public class SpaTests
 		Game.Do(SpongeAgain);
 		Assert.Equal(195, GameManager.Instance.i_hairSoap);
 		Assert.Equal(1f, Game.Alpha("bubl (110)"));
+		Assert.All(Enumerable.Range(1, 200), i => Assert.True(Game.Get<BoxCollider>("bubl (" + i + ")").enabled));
 	}
 }
