@@ -95,7 +95,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
                                     objGen=false;
                                     // Spawned at the screen mouse position. Drags moves it into
                                     // world space on the next frames.
-                                    move = Instantiate(preFabInst, Input.mousePosition, Quaternion.identity) as GameObject;
+                                    move = Instantiate(preFabInst, Input.mousePosition, Quaternion.identity);
                                     move.transform.localScale = scl;
                                 }
 
@@ -116,7 +116,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
                                 {
                                     inst = true;
                                     objGen=false;
-                                    move = Instantiate(preFabInst, Input.mousePosition, Quaternion.identity) as GameObject;
+                                    move = Instantiate(preFabInst, Input.mousePosition, Quaternion.identity);
                                     move.transform.localScale = scl;
                                 }
 
@@ -136,7 +136,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
                                     inst = true;
                                     objGen=false;
                                     objDrag = true;
-                                    move = Instantiate(preFabInst, Input.mousePosition, Quaternion.identity) as GameObject;
+                                    move = Instantiate(preFabInst, Input.mousePosition, Quaternion.identity);
                                     move.transform.localScale = scl;
                                 }
 
@@ -158,7 +158,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
                                 {
                                     inst = true;
                                     objGen=false;
-                                    move = Instantiate(preFabInst, Input.mousePosition, Quaternion.identity) as GameObject;
+                                    move = Instantiate(preFabInst, Input.mousePosition, Quaternion.identity);
                                     move.transform.localScale = scl;
                                 }
 
