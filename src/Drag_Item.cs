@@ -28,14 +28,14 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
     {
         if (Input.GetMouseButton(0))
         {
-            SwipeDedection();
+            SwipeDetection();
             Drags();
         }
         if (Input.GetMouseButtonUp(0))
         {
             // Must run before move is cleared, since it decides what to do with the carried
             // object.
-            EggsUp_Func();
+            DropItem();
             // Release always returns scrolling to the panel that Drags disabled.
             srct.enabled = true;
             move = null;
@@ -65,7 +65,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
         }
     }
 
-    public void SwipeDedection()
+    public void SwipeDetection()
     {
         if (objGen)
         {
@@ -183,7 +183,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
         }
     }
 
-    public void EggsUp_Func()
+    public void DropItem()
     {
         if (inst)
         {
@@ -191,7 +191,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
             {
 
                 // An item is accepted only if tagged "neclas" and its position lies strictly
-                // inside the xG..xL by yG..yL box. Every other case goes to MyElsePart.
+                // inside the xG..xL by yG..yL box. Every other case goes to RejectItem.
                 if (move.transform.tag == "neclas")
                 {
                     if (move.transform.position.x > xG)
@@ -247,33 +247,33 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
                                 }
                                 else
                                 {
-                                    MyElsePart();
+                                    RejectItem();
                                 }
                             }
                             else
                             {
-                                MyElsePart();
+                                RejectItem();
                             }
                         }
                         else
                         {
-                            MyElsePart();
+                            RejectItem();
                         }
                     }
                     else
                     {
-                        MyElsePart();
+                        RejectItem();
                     }
                 }
                 else
                 {
-                    MyElsePart();
+                    RejectItem();
                 }
             }
         }
     }
 
-    void MyElsePart()
+    void RejectItem()
     {
         // A rejected item falls under gravity, spins once in half a second and is gone after one
         // second.
