@@ -176,8 +176,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
         {
             // z is then flattened to 0, so the item stays on the scene's 2D plane.
             Vector3 worldPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            Vector3 diffSpace = new Vector3(worldPos.x, worldPos.y, 0);
-            move.transform.position = diffSpace;
+            move.transform.position = new Vector3(worldPos.x, worldPos.y, 0);
             // Stops the panel from scrolling while an item is carried.
             srct.enabled = false;
         }
